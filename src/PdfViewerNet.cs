@@ -24,10 +24,8 @@ using System.Threading;
 using System.Net.Security;
 using System.Net.Http;
 using System.Net.NetworkInformation;
-using System.Text.Json;
 using System.Diagnostics;
 using System.Collections.Concurrent;
-using System.Runtime.Loader;
 using System.Security.Principal;
 using DevExpress.XtraBars.Helpers;
 using Microsoft.Win32;
@@ -1086,11 +1084,11 @@ namespace WELROFEN.PdfViewerNet
                 return File.ReadAllBytes(uri.LocalPath);
 
             using var client = new System.Net.Http.HttpClient();
-            using var response = client.Send(new System.Net.Http.HttpRequestMessage(
-                System.Net.Http.HttpMethod.Get, uri));
+            using var response = client.SendAsync(new System.Net.Http.HttpRequestMessage(
+                System.Net.Http.HttpMethod.Get, uri)).Result;
             response.EnsureSuccessStatusCode();
             using var memStream = new MemoryStream();
-            response.Content.ReadAsStream().CopyTo(memStream);
+            response.Content.ReadAsStreamAsync().Result.CopyTo(memStream);
             return memStream.ToArray();
         }
 
@@ -1107,11 +1105,37 @@ namespace WELROFEN.PdfViewerNet
 
         public void ShowFindDialog()
         {
+            if (findDialog != null && !findDialog.IsDisposed)
+            {
+                findDialog.BringToFront();
+                return;
+            }
+            TextBox txtFind = new TextBox { Location = new Point(8, 8), Width = 236 };
+            CheckBox ckCase = new CheckBox { Text = repositoryItemCheckEdit1.Caption, Location = new Point(8, 36), Width = 110 };
+            CheckBox ckWhole = new CheckBox { Text = repositoryItemCheckEdit2.Caption, Location = new Point(124, 36), Width = 130 };
+            Button btnPrevious = new Button { Text = "Previous", Location = new Point(88, 64) };
+            Button btnNext = new Button { Text = "Next", Location = new Point(169, 64) };
+            EventHandler takeOptions = (s, e) =>
+            {
+                txtSearch.EditValue = txtFind.Text;
+                ckCaseSensitive.EditValue = ckCase.Checked;
+                ckWholeWordsOnly.EditValue = ckWhole.Checked;
+            };
+            btnPrevious.Click += takeOptions;
+            btnPrevious.Click += (s, e) => BtnPrevious_ItemClick(s, null);
+            btnNext.Click += takeOptions;
+            btnNext.Click += (s, e) => BtnNext_ItemClick(s, null);
+            findDialog = new Form { Text = "Find", FormBorderStyle = FormBorderStyle.FixedToolWindow, ShowInTaskbar = false,
+                ClientSize = new Size(252, 96), StartPosition = FormStartPosition.CenterParent, Owner = FindForm(), AcceptButton = btnNext };
+            findDialog.Controls.AddRange(new Control[] { txtFind, ckCase, ckWhole, btnPrevious, btnNext });
+            findDialog.Show();
         }
 
         public void ShowButton(string pageName, string pageGroupName, string buttonName)
         {
             WELROFEN.Licensing.LicenseGuard.Ensure();
+            if (pageName == "")
+                pageName = ribbonControl.Pages[0].Text;
             BarButtonItemLink btnIL = GetItemLink(pageName, pageGroupName, buttonName);
             if (btnIL != null)
                 btnIL.Visible = true;
@@ -1121,6 +1145,8 @@ namespace WELROFEN.PdfViewerNet
         public void ShowPageGroup(string pageName, string pageGroupName)
         {
             WELROFEN.Licensing.LicenseGuard.Ensure();
+            if (pageName == "")
+                pageName = ribbonControl.Pages[0].Text;
             RibbonPageGroup pageGroup = GetGroup(pageName, pageGroupName);
             if (pageGroup != null)
                 pageGroup.Visible = true;

@@ -250,7 +250,7 @@ namespace WELROFEN.PdfViewerNet
                 OnEnter(EventArgs.Empty);
             else if (m.Msg == 528 && !((m.WParam.ToInt32() != 513) & (m.WParam.ToInt32() != 516)) && !ContainsFocus)
                 OnEnter(EventArgs.Empty);
-            if (m.Msg == 2 && !IsDisposed && !Disposing)
+            if (m.Msg == 2 && !IsDisposed && !Disposing && !RecreatingHandle)
                 Dispose();
             base.WndProc(ref m);
         }

@@ -162,6 +162,7 @@ namespace WELROFEN.PdfViewerNet.Tests
             const string apl = "⍺⍞⎕⍴○→⊖≥⍉⊃⍟⊢⌽⌿⍪⍀∇⌷⍒↑∆∧⍋⍲⍙∩⍫⌈⋄⊥⍤⍎⍨⍬⌹∣↓∼∨≡⍱⍳∪∘⌊⍝⊤←⍕≤∊⊂⍷⊣≠⍵ ¨¯×÷ Text 12";
             string carried = (string)chars.GetMethod("ConvertAPLChars").Invoke(null, new object[] { apl });
             Assert.DoesNotContain(carried, c => c >= '\u2190' && c <= '\u25FF');
+            Assert.StartsWith("\u00B8\u008D\u0152\u00BD", carried); // ⍺⍞⎕⍴ as APL+Win reads them
             Assert.EndsWith(" ¨¯×÷ Text 12", carried);
             Assert.Equal(apl, chars.GetMethod("AV2ANSI").Invoke(null, new object[] { carried, true }));
             Assert.Equal(carried, chars.GetMethod("AV2ANSI").Invoke(null, new object[] { carried, false }));

@@ -1061,8 +1061,7 @@ namespace WELROFEN.PdfViewerNet
         public void LoadDocument(string path)
         {
             WELROFEN.Licensing.LicenseGuard.Ensure();
-            path = path.ToLower();
-            if (path.Contains("http:") || path.Contains("https:") || path.Contains("/"))
+            if (path.ToLower().Contains("http:") || path.ToLower().Contains("https:") || path.Contains("/"))
             {
                 byte[] downloaded = DownloadData(path);
                 var stream = new MemoryStream(downloaded);
@@ -1159,7 +1158,7 @@ namespace WELROFEN.PdfViewerNet
                 return;
             try
             {
-                Process p = new Process();
+                using Process p = new Process();
                 ProcessStartInfo startInfo = p.StartInfo;
                 startInfo.FileName = name;
                 startInfo.Arguments = string.Empty;
@@ -1508,8 +1507,8 @@ namespace WELROFEN.PdfViewerNet
             }
             else
             {
-                pdfViewer.Top = 113;
-                pdfViewer.Height = this.Height - 113;
+                pdfViewer.Top = ShowPageHeaders ? 113 : 93;
+                pdfViewer.Height = this.Height - pdfViewer.Top;
             }
         }
         void OnAllowFormSkinsItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -102,13 +102,13 @@ namespace WELROFEN.PdfViewerNet.Tests
         public static string Message(Form box) => box == null ? null : box.Text + "|" + box.GetType().GetField("msgbox_text", Private)?.GetValue(box);
 
         // doc.pdf: page 1 "alpha beta Gamma" at (72, 700), "alphabet gamma." at (72, 650); page 2 "delta alpha"
-        // at (72, 700); a bookmark to page 2. one.pdf: "omega". links.pdf: a page-wide link on each page.
+        // at (72, 700); a bookmark to page 2. One.pdf: "omega". links.pdf: a page-wide link on each page.
         static string WriteDocs()
         {
             string dir = Path.Combine(Path.GetTempPath(), "pdfviewernet-tests");
             Directory.CreateDirectory(dir);
             File.WriteAllBytes(Path.Combine(dir, "doc.pdf"), Build(true, new[] { "alpha beta Gamma", "alphabet gamma." }, new[] { "delta alpha" }));
-            File.WriteAllBytes(Path.Combine(dir, "one.pdf"), Build(false, new[] { "omega" }));
+            File.WriteAllBytes(Path.Combine(dir, "One.pdf"), Build(false, new[] { "omega" }));
             File.WriteAllBytes(Path.Combine(dir, "links.pdf"), Build(false, new[] { "https://example.org/page" },
                 new[] { "Https://go.devexpress.com/Demo_2013_GetStartedOverall.aspx" }));
             return dir;

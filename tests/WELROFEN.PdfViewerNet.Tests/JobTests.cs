@@ -52,13 +52,13 @@ namespace WELROFEN.PdfViewerNet.Tests
             using (var h = new Host())
             {
                 Assert.False(h.Group("Find").Visible);
-                h.Pdf.LoadDocument("DOC.pdf");
-                Assert.Equal("doc.pdf", Path.GetFileName(h.Pdf.DocumentFilePath));
-                Assert.StartsWith("doc.pdf", h.Control.Text);
+                h.Pdf.LoadDocument("One.pdf");
+                Assert.Equal("One.pdf", Path.GetFileName(h.Pdf.DocumentFilePath));
+                Assert.StartsWith("One.pdf", h.Control.Text);
                 Assert.True(h.Group("Find").Visible);
-                h.Pdf.DocumentFilePath = "one.pdf";
-                Assert.Equal(1, h.Pdf.PageCount);
-                Assert.StartsWith("one.pdf", h.Control.Text);
+                h.Pdf.DocumentFilePath = "doc.pdf";
+                Assert.Equal(2, h.Pdf.PageCount);
+                Assert.StartsWith("doc.pdf", h.Control.Text);
             }
         }
 
@@ -69,7 +69,7 @@ namespace WELROFEN.PdfViewerNet.Tests
             using (var server = new Server(File.ReadAllBytes(Path.Combine(Dir, "doc.pdf"))))
             {
                 h.Pdf.LoadDocument(server.Url + "Doc.pdf");
-                Assert.Equal("GET /doc.pdf", server.Request);
+                Assert.Equal("GET /Doc.pdf", server.Request);
                 Assert.Equal(2, h.Pdf.PageCount);
                 Assert.Contains("delta alpha", (string)h.Pdf.GetAllText());
             }

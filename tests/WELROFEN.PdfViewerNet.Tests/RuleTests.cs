@@ -67,7 +67,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         [Fact]
         public void NavigationPane_RefusesDefaultAndUnknownPage_ReplacesMissingPane()
         {
-            using (var h = new Host("one.pdf"))
+            using (var h = new Host("One.pdf"))
             {
                 Assert.Throws<ArgumentException>(() => h.Pdf.NavigationPaneVisibility = "Default");
                 Assert.Equal("Hidden", h.Pdf.NavigationPaneVisibility);

@@ -248,7 +248,7 @@ namespace WELROFEN.PdfViewerNet
         {
             if (m.Msg == 7)
                 OnEnter(EventArgs.Empty);
-            else if (m.Msg == 528 && !((m.WParam.ToInt32() != 513) & (m.WParam.ToInt32() != 516)) && !ContainsFocus)
+            else if (m.Msg == 528 && (m.WParam.ToInt32() == 513 || m.WParam.ToInt32() == 516) && !ContainsFocus)
                 OnEnter(EventArgs.Empty);
             if (m.Msg == 2 && !IsDisposed && !Disposing && !RecreatingHandle)
                 Dispose();
@@ -851,7 +851,7 @@ namespace WELROFEN.PdfViewerNet
                     foundWords.Add(word.Text);
                 }
 
-                foreach (var rectangle in (List<DevExpress.Pdf.PdfOrientedRectangle>)result.Rectangles)
+                foreach (var rectangle in result.Rectangles)
                 {
                     DevExpress.Pdf.PdfDocumentPosition documentLeftTopPosition =
                         new DevExpress.Pdf.PdfDocumentPosition(result.PageNumber,
@@ -911,7 +911,7 @@ namespace WELROFEN.PdfViewerNet
                     foundWords.Add(word.Text);
                 }
 
-                foreach (var rectangle in (List<DevExpress.Pdf.PdfOrientedRectangle>)result.Rectangles)
+                foreach (var rectangle in result.Rectangles)
                 {
                     DevExpress.Pdf.PdfDocumentPosition documentLeftTopPosition =
                         new DevExpress.Pdf.PdfDocumentPosition(result.PageNumber,
@@ -974,7 +974,7 @@ namespace WELROFEN.PdfViewerNet
                         foundWords.Add(word.Text);
                     }
 
-                    foreach (var rectangle in (List<DevExpress.Pdf.PdfOrientedRectangle>)result.Rectangles)
+                    foreach (var rectangle in result.Rectangles)
                     {
                         DevExpress.Pdf.PdfDocumentPosition documentLeftTopPosition =
                             new DevExpress.Pdf.PdfDocumentPosition(result.PageNumber,
@@ -1367,8 +1367,8 @@ namespace WELROFEN.PdfViewerNet
         }
         private Image GetImage(string imageFileName)
         {
-            var anX = "iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAYAAAAf8/9hAAAABGdBTUEAAK/INwWK6QAAABl0RVh0U29mdHdhcmUAQWRvYmUgSW1hZ2VSZWFkeXHJZTwAAAKJSURBVDhPZZNdSFNxGMafM225zablKj/XDG82K6hAIfAivPGupKRAtAuJNE4liUWtRKguulC868MuuppNSY3SchBEUWnNdLo5NBSd5szMm66C7by9/6NnbfMPB87X73ne5zn/AyStP5fKHOvVh10rlY5wqMJOs8eLaKqkYNl3KMc1XLTLkfx+7JqqivXrtUfcPysdyvdiEwVsOpq0SjSeL9FonkQj1jT6sN9CnmyTuxvQJwgJ+FfVAd98qSU6XShRcB/IXwDy5YO+5YG+5oCGs0Ef94CGdhuUnvRtvtZ4kdVTdvdCSVZ02gb63dlGy7flBHiE4dlrDfTjUQe9s4D6zXrlQQpc6hThE0WOpYpCZcYmqbC2Fm/J5GVnDdbuhx52kCcT9ESSlBuAA4vlBX0zdoM69lJjDSmRSExk/qZMs9cbYtfimb++ht5kgHqMOmqV0Ie5Y7lrU1xYwAqa4MwLlxNFNDoGs/uAmWOkS+SUsIrgUUvEvwmPcWHeXM4rs0g0GnMmPledN+GXO0C9RlAz8Bdj9oyIjxvXYJF5Lm5sTSXYLNMgOwu4P50jGEBXhMCwzbAmvvMoO39Jhtk5fpLJJlmFn7P7szRQPTjC2yz0fc5N3QJrmScvJHYyflVW3TtTQGfAJXabcHAwU6d82gsK3W9RJ9bgIc48yI2Pnf8vErjTQq7toEZAKROfUaynRvQMmHXKe94kc/ecamECfs3wK878gsf21tWQv9Wpjt4uQTmNzY0kBMS2bNdjwm1E1LOTt2sS3GvaKK2LndsYPgv4ipP/hyq+0ZQC911+oYtdRFkqyIUJ8HEq6CKPfRJwb4Hj/6xyznVOB1edhJVagKo3jjCDrlItcxzwD6Vn8syj+Cl5AAAAAElFTkSuQmCC";
-            var bmX = Base64ToImage(anX);
+            var fallbackImageBase64 = "iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAYAAAAf8/9hAAAABGdBTUEAAK/INwWK6QAAABl0RVh0U29mdHdhcmUAQWRvYmUgSW1hZ2VSZWFkeXHJZTwAAAKJSURBVDhPZZNdSFNxGMafM225zablKj/XDG82K6hAIfAivPGupKRAtAuJNE4liUWtRKguulC868MuuppNSY3SchBEUWnNdLo5NBSd5szMm66C7by9/6NnbfMPB87X73ne5zn/AyStP5fKHOvVh10rlY5wqMJOs8eLaKqkYNl3KMc1XLTLkfx+7JqqivXrtUfcPysdyvdiEwVsOpq0SjSeL9FonkQj1jT6sN9CnmyTuxvQJwgJ+FfVAd98qSU6XShRcB/IXwDy5YO+5YG+5oCGs0Ef94CGdhuUnvRtvtZ4kdVTdvdCSVZ02gb63dlGy7flBHiE4dlrDfTjUQe9s4D6zXrlQQpc6hThE0WOpYpCZcYmqbC2Fm/J5GVnDdbuhx52kCcT9ESSlBuAA4vlBX0zdoM69lJjDSmRSExk/qZMs9cbYtfimb++ht5kgHqMOmqV0Ie5Y7lrU1xYwAqa4MwLlxNFNDoGs/uAmWOkS+SUsIrgUUvEvwmPcWHeXM4rs0g0GnMmPledN+GXO0C9RlAz8Bdj9oyIjxvXYJF5Lm5sTSXYLNMgOwu4P50jGEBXhMCwzbAmvvMoO39Jhtk5fpLJJlmFn7P7szRQPTjC2yz0fc5N3QJrmScvJHYyflVW3TtTQGfAJXabcHAwU6d82gsK3W9RJ9bgIc48yI2Pnf8vErjTQq7toEZAKROfUaynRvQMmHXKe94kc/ecamECfs3wK878gsf21tWQv9Wpjt4uQTmNzY0kBMS2bNdjwm1E1LOTt2sS3GvaKK2LndsYPgv4ipP/hyq+0ZQC911+oYtdRFkqyIUJ8HEq6CKPfRJwb4Hj/6xyznVOB1edhJVagKo3jjCDrlItcxzwD6Vn8syj+Cl5AAAAAElFTkSuQmCC";
+            var fallbackImage = Base64ToImage(fallbackImageBase64);
             Assembly assemblyFromDll = null;
             try
             {
@@ -1377,9 +1377,9 @@ namespace WELROFEN.PdfViewerNet
                     dllPath = Path.Combine(currentAssemblyPath, NewImagesDll);
                 assemblyFromDll = File.Exists(dllPath) ? Assembly.LoadFile(dllPath) : null;
             }
-            catch { return bmX; }
-            if (assemblyFromDll == (Assembly)null)
-                return bmX;
+            catch { return fallbackImage; }
+            if (assemblyFromDll == null)
+                return fallbackImage;
             else
                 using (Stream imageStream = assemblyFromDll.GetManifestResourceStream(imageFileName))
                 {
@@ -1389,7 +1389,7 @@ namespace WELROFEN.PdfViewerNet
                     }
                     catch (ArgumentException)
                     {
-                        return bmX;
+                        return fallbackImage;
                     }
                 }
         }
@@ -1436,7 +1436,7 @@ namespace WELROFEN.PdfViewerNet
             if (!pdfViewer.IsDocumentOpened)
                 return;
             pdfViewer.ClearSelection();
-            var searchtext = (txtSearch.Edit.GetDisplayText(txtSearch.EditValue));
+            var searchtext = txtSearch.Edit.GetDisplayText(txtSearch.EditValue);
             if (searchtext.Trim() == "")
                 return;
             DevExpress.Pdf.PdfTextSearchParameters parms = new DevExpress.Pdf.PdfTextSearchParameters();
@@ -1476,7 +1476,7 @@ namespace WELROFEN.PdfViewerNet
             if (!pdfViewer.IsDocumentOpened)
                 return;
             pdfViewer.ClearSelection();
-            var searchtext = (txtSearch.Edit.GetDisplayText(txtSearch.EditValue));
+            var searchtext = txtSearch.Edit.GetDisplayText(txtSearch.EditValue);
             if (searchtext.Trim() == "")
                 return;
             DevExpress.Pdf.PdfTextSearchParameters parms = new DevExpress.Pdf.PdfTextSearchParameters();

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace WELROFEN.PdfViewerNet
 {
-    // APL glyphs and the code page 1252 characters that carry them to APL+Win (shared/apl-chars.md)
+    // APL glyphs and the code page 1252 characters that carry them to APL+Win
     internal static class AplChars
     {
         private static readonly char[,] Table =

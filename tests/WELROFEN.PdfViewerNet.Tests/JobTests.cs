@@ -14,11 +14,11 @@ using static WELROFEN.PdfViewerNet.Tests.Host;
 
 namespace WELROFEN.PdfViewerNet.Tests
 {
-    // One test a job of shared/jobs.md (1 to 24), asserting what the job's Doc text promises.
+    // One test for each thing the control does, asserting what its Doc text promises.
     public class JobTests
     {
         [Fact]
-        public void J01_CreateAndEmbed()
+        public void CreateAndEmbed()
         {
             using (var h = new Host(embed: false))
             {
@@ -34,7 +34,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J02_MoveAndDestroy()
+        public void MoveAndDestroy()
         {
             using (var h = new Host())
             {
@@ -47,7 +47,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J03_LoadFile()
+        public void LoadFile()
         {
             using (var h = new Host())
             {
@@ -63,7 +63,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J04_LoadUrl()
+        public void LoadUrl()
         {
             using (var h = new Host())
             using (var server = new Server(File.ReadAllBytes(Path.Combine(Dir, "doc.pdf"))))
@@ -76,7 +76,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J05_Pages()
+        public void Pages()
         {
             using (var h = new Host("doc.pdf"))
             {
@@ -89,7 +89,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J06_FindText()
+        public void FindText()
         {
             using (var h = new Host("doc.pdf"))
             {
@@ -107,7 +107,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J07_FindNextAndPrevious()
+        public void FindNextAndPrevious()
         {
             using (var h = new Host("doc.pdf"))
             {
@@ -123,7 +123,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J08_RibbonFindGroup()
+        public void RibbonFindGroup()
         {
             using (var h = new Host("doc.pdf"))
             {
@@ -152,7 +152,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J09_FindDialog()
+        public void FindDialog()
         {
             using (var h = new Host("doc.pdf"))
             {
@@ -170,7 +170,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J10_Text()
+        public void Text()
         {
             using (var h = new Host("doc.pdf"))
             {
@@ -187,7 +187,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J11_Select()
+        public void Select()
         {
             using (var h = new Host("doc.pdf"))
             {
@@ -198,7 +198,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J12_CloseDocument()
+        public void CloseDocument()
         {
             using (var h = new Host("doc.pdf"))
             {
@@ -212,7 +212,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J13_Zoom()
+        public void Zoom()
         {
             using (var h = new Host("doc.pdf"))
             {
@@ -228,7 +228,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J14_NavigationPane()
+        public void NavigationPane()
         {
             using (var h = new Host())
             {
@@ -247,7 +247,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J15_RibbonLayout()
+        public void RibbonLayout()
         {
             using (var h = new Host("doc.pdf"))
             {
@@ -271,7 +271,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J16_Skins()
+        public void Skins()
         {
             using (var h = new Host("doc.pdf"))
             {
@@ -301,7 +301,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J17_OpenLink()
+        public void OpenLink()
         {
             using (var h = new Host("doc.pdf"))
             {
@@ -318,7 +318,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J18_Appearance()
+        public void Appearance()
         {
             using (var h = new Host("doc.pdf"))
             {
@@ -343,7 +343,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J19_Settings()
+        public void Settings()
         {
             using (var h = new Host())
             {
@@ -361,7 +361,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J20_Registration()
+        public void Registration()
         {
             const string Clsid = @"CLSID\{1AA4197D-2894-4C11-AFF5-B024227D3B65}";
             using (var h = new Host())
@@ -382,7 +382,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J21_About()
+        public void About()
         {
             using (var h = new Host())
             {
@@ -394,7 +394,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J22_Licence()
+        public void Licence()
         {
             using (var h = new Host())
             {
@@ -409,7 +409,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J23_Manual()
+        public void Manual()
         {
             using (var h = new Host(embed: false))
             {
@@ -425,7 +425,7 @@ namespace WELROFEN.PdfViewerNet.Tests
         }
 
         [Fact]
-        public void J24_DocumentLinks()
+        public void DocumentLinks()
         {
             using (var h = new Host("links.pdf"))
             {
